@@ -17,6 +17,11 @@ namespace JogoGestor
 
         public bool timerEnabled = false;
 
+        public Storyboard BudgetNotify
+        {
+            get { return (Storyboard)Resources["BudgetNotify"]; }
+        }
+
         public int budget;
 
         public Dictionary<int, Worker> forEmployWorkers = new Dictionary<int, Worker>();
